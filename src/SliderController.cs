@@ -1,0 +1,56 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class SliderController : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IPointerUpHandler
+{
+    public delegate void ValueChangeStartHadler(float value);
+    public delegate void ValueChangeEndHadler(float value);
+
+    [SerializeField] private Slider slider;
+    [SerializeField] public ValueChangeStartHadler onValueChangeStart;
+    [SerializeField] public ValueChangeEndHadler onValueChangeEnd;
+
+    bool _dragging;
+
+    public void Start()
+    {
+        if(slider == null) {
+            slider = GetComponent<Slider>();
+        }
+    }
+
+    public void OnBeginDrag(PointerEventData eventData)
+    {
+        _dragging = true;
+        if(onValueChangeStart != null) {
+            onValueChangeStart(slider.value);
+        }
+    }
+
+    public void OnEndDrag(PointerEventData eventData)
+    {
+        _dragging = false;
+        if(onValueChangeEnd != null) {
+            onValueChangeEnd(slider.value);
+        }
+    }
+
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        if(onValueChangeStart != null) {
+            onValueChangeStart(slider.value);
+        }
+        if(onValueChangeEnd != null) {
+            onValueChangeEnd(slider.value);
+        }
+    }
+
+    void SetValueIfIdle(float newValue)
+    {
+        if(_dragging) {
+
+        } else
+            slider.SetValueWithoutNotify(newValue);
+    }
+}
