@@ -30,6 +30,9 @@ public class WorldClientUIManager : MonoBehaviour
         GetComponentInChildren<TexturePanelManager>(true).SetObjectEditor(objectEditor);
         GetComponentInChildren<AudiosourcePanelManager>(true).SetObjectEditor(objectEditor);
         GetComponentInChildren<WorldObjectsPanelManager>(true).SetObjectEditor(objectEditor);
+        var objectContentPanel = GetComponentInChildren<ObjectContentPanelManager>(true);
+        objectContentPanel.objectEditor = objectEditor;
+        objectEditor.AddObjectInteractionListener(objectContentPanel);
     }
 
     public void SetEnvironmentEditor(EnvironmentEditor environmentEditor)

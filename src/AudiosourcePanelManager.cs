@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AudiosourcePanelManager : MonoBehaviour
+{
+    [SerializeField] private ObjectEditor objectEditor = null;
+
+    public void SetObjectEditor(ObjectEditor objectEditor)
+    {
+        this.objectEditor = objectEditor;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.Profiling;
+
+public class ProfilerService : MonoBehaviour
+{
+    public long GetTotalAllocatedMemory()
+    {
+        return Profiler.GetTotalAllocatedMemoryLong();
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WorldEditor : MonoBehaviour
+{
+    public enum CreateMode { None, Prim, Model }
+}
