@@ -180,11 +180,11 @@ public class WorldScene
     public static T Set<T>(T target, params (string field, object value)[] fields)
     {
         foreach(var (field, value) in fields) {
-            var type = target.GetType();
-            while(type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) {
-                type = type.BaseType;
+            FieldInfo info = null;
+            for(var type = target.GetType(); info == null; type = type.BaseType) {
+                info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
-            type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+            info.SetValue(target, value);
         }
         return target;
     }
