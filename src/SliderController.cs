@@ -38,6 +38,9 @@ public class SliderController : MonoBehaviour, IBeginDragHandler, IEndDragHandle
 
     public void OnPointerUp(PointerEventData eventData)
     {
+        if(_dragging) {
+            return;
+        }
         if(onValueChangeStart != null) {
             onValueChangeStart(slider.value);
         }

@@ -82,7 +82,7 @@ public class WorldObjectsListItemController : MonoBehaviour, IPointerClickHandle
         foreach(var renderer in worldObject.gameObject.GetComponentsInChildren<Renderer>(true)) {
             foreach(var material in renderer.sharedMaterials) {
                 foreach(var tpropid in textureProperties) {
-                    if(material.HasProperty(tpropid) && material.GetTexture(tpropid) != null) {
+                    if(material != null && material.HasProperty(tpropid) && material.GetTexture(tpropid) != null) {
                         objectsInMemory.Add(material.GetTexture(tpropid));
                     }
                 }

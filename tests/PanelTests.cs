@@ -23,6 +23,9 @@ public class PanelTests
     {
         var scene = WorldScene.Build(false);
         Host.Frame();
+        // an empty material slot, as imported models often have
+        var renderer = scene.Statue.GetComponentInChildren<MeshRenderer>();
+        renderer.sharedMaterials = renderer.sharedMaterials.Append(null).ToArray();
         scene.Menu.SetWorldObjectsPanelActive(true);
         Host.Frame();
         var panel = scene.Menu.GetComponentInChildren<WorldObjectsPanelManager>();
@@ -130,10 +133,21 @@ public class PanelTests
         scene.Menu.SetWorldPropertiesPanelActive(true);
         var slider = scene.Menu.GetComponentInChildren<Slider>();
         Assert.Equal(0.8f, slider.value);
+        var controller = slider.GetComponent<SliderController>();
+        int starts = 0, ends = 0;
+        controller.onValueChangeStart += f => starts++;
+        controller.onValueChangeEnd += f => ends++;
+        // a drag releases the pointer before it ends
+        controller.OnBeginDrag(null);
         slider.value = 0.3f;
-        slider.GetComponent<SliderController>().OnEndDrag(null);
+        controller.OnPointerUp(null);
+        controller.OnEndDrag(null);
+        Assert.Equal((1, 1), (starts, ends));
         Assert.Equal(0.3f, scene.Environment.sunlightIntensity.Value);
         Assert.Equal(0.3f, scene.Sun.intensity);
+        // a click on the track is a whole change of its own
+        controller.OnPointerUp(null);
+        Assert.Equal((2, 2), (starts, ends));
     }
 
     [Fact]
