@@ -29,6 +29,7 @@ public class WinstonWolfe : TelroRiaBehaviour {
     [SerializeField] private InputActionProperty rightHandTurnAction, rightHandMoveAction, rightHandTeleportAction, rightHandInteractAction, rightHandUIPressAction;
     [SerializeField] private InputActionProperty tabletToggleAction;
     private GameObject cameraOffset;
+    private System.Action<InputAction.CallbackContext> toggleTablet;
     
     protected override void CommonAwake() {}
     
@@ -65,7 +66,7 @@ public class WinstonWolfe : TelroRiaBehaviour {
             cameraOffset = new GameObject("TrackingRoot");
             // TrackingRoot is the parent of the camera and both hand controllers, so turning it in
             // PlayerUpdate moves the whole tracked space as one.
-            cameraOffset.transform.parent = transform;
+            cameraOffset.transform.SetParent(transform, false);
             
             // setup camera
             Camera.main.transform.parent = cameraOffset.transform;
@@ -317,10 +318,11 @@ public class WinstonWolfe : TelroRiaBehaviour {
             manager.gameObject.AddComponent<TrackedDeviceGraphicRaycaster>();
             
             tabletToggleAction.action.Enable();
-            tabletToggleAction.action.performed += obj => {
+            toggleTablet = obj => {
                 // Each press flips visibility, and the menu canvas inside the tablet follows.
                 tablet.SetActive(!tablet.activeSelf);
             };
+            tabletToggleAction.action.performed += toggleTablet;
             
             // Destroy InputSystemUIInputModule
             Destroy(ClientServices.Get().GetComponent<InputSystemUIInputModule>());
@@ -392,5 +394,11 @@ public class WinstonWolfe : TelroRiaBehaviour {
 
     protected override void AvatarOnNetworkSpawn() {
         base.AvatarOnNetworkSpawn();
+    }
+
+    public override void OnDestroy() {
+        // The action asset outlives this player, so its handler must not touch the destroyed tablet.
+        if (toggleTablet != null) tabletToggleAction.action.performed -= toggleTablet;
+        base.OnDestroy();
     }
 }

@@ -79,6 +79,7 @@ public class WorldObjectsPanelManager : MonoBehaviour
 
     public void OnDisable()
     {
+        actionButton.onClick.RemoveListener(OnActionButtonPressed);
     }
 
     protected void OnActionButtonPressed()

@@ -40,6 +40,7 @@ namespace Unity.Netcode
         public NetworkObject NetworkObject => GetComponentInParent<NetworkObject>();
 
         public virtual void OnNetworkSpawn() {}
+        public virtual void OnDestroy() {}
     }
 
     public class NetworkVariable<T>

@@ -30,6 +30,7 @@ public class PlayerTests
         Assert.Null(Find(player, "Body"));
         Assert.Null(UnityEngine.Object.FindFirstObjectByType<InputSystemUIInputModule>());
         Assert.Same(Find(player, "TrackingRoot").transform, Camera.main.transform.parent);
+        Assert.Equal(0, (Camera.main.transform.parent.position - player.transform.position).magnitude, 3);
         Assert.NotNull(Camera.main.GetComponent<TrackedPoseDriver>());
         Assert.Same(Camera.main, player.GetComponent<XROrigin>().Camera);
         Assert.NotNull(Find(player, "RightHand(Clone)"));
