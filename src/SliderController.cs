@@ -4,12 +4,12 @@ using UnityEngine.UI;
 
 public class SliderController : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IPointerUpHandler
 {
-    public delegate void ValueChangeStartHadler(float value);
-    public delegate void ValueChangeEndHadler(float value);
+    public delegate void ValueChangeStartHandler(float value);
+    public delegate void ValueChangeEndHandler(float value);
 
     [SerializeField] private Slider slider;
-    [SerializeField] public ValueChangeStartHadler onValueChangeStart;
-    [SerializeField] public ValueChangeEndHadler onValueChangeEnd;
+    [SerializeField] public ValueChangeStartHandler onValueChangeStart;
+    [SerializeField] public ValueChangeEndHandler onValueChangeEnd;
 
     bool _dragging;
 
