@@ -29,7 +29,7 @@ public class InteractorSelector : MonoBehaviour
         ActivateInteractors(1);
 
         // Re-activate the primary interactor once the secondary interactor's selection is complete
-        ((XRBaseInteractor)secondaryInteractor.GetComponent<XRRayInteractor>()).selectExited.AddListener((SelectExitEventArgs ev) =>
+        secondaryInteractor.GetComponent<XRRayInteractor>().selectExited.AddListener((SelectExitEventArgs ev) =>
         {
             // Teleporting finishes when the selection ends, and then the primary ray returns.
             ActivateInteractors(1);
