@@ -105,18 +105,17 @@ public class VRMAvatarController : MonoBehaviour, AvatarController
     {
         if (animator != null)
         {
-            Vector3 vel = velocity;
-            animator.SetFloat(vxHash, vel.x);
+            animator.SetFloat(vxHash, velocity.x);
             // The animator's vy takes the horizontal z (forward) component; vertical y is ignored.
-            animator.SetFloat(vyHash, vel.z);
+            animator.SetFloat(vyHash, velocity.z);
 
             // Adjust animator speed of movement depending of z velocity to move feet in adequate way while player
             // walking or running
-            if (Mathf.Abs(vel.z) > 0.01f)
+            if (Mathf.Abs(velocity.z) > 0.01f)
             {
-                // For example, vel.z = -2 with an adjust of 1.5 gives 3, so backward motion also
+                // For example, velocity.z = -2 with an adjust of 1.5 gives 3, so backward motion also
                 // speeds up the feet.
-                animator.SetFloat(moveSpeedModHash, Mathf.Abs(vel.z) * moveAnimationSpeedAdjust);
+                animator.SetFloat(moveSpeedModHash, Mathf.Abs(velocity.z) * moveAnimationSpeedAdjust);
             }
             else
             {
