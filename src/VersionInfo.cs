@@ -9,12 +9,12 @@ public class VersionInfo : MonoBehaviour
 
     protected void OnGUI()
     {
-        var centeredStyle = new GUIStyle(GUI.skin.label);
-        centeredStyle.alignment = TextAnchor.UpperRight;
+        var rightAlignedStyle = new GUIStyle(GUI.skin.label);
+        rightAlignedStyle.alignment = TextAnchor.UpperRight;
         GUI.Label(
             new Rect(Screen.width - 110, 5, 100, 30),
             string.Format("v{0}.{1}.{2}", major, minor, implementation),
-            centeredStyle
+            rightAlignedStyle
         );
     }
 }
