@@ -313,9 +313,9 @@ public class WinstonWolfe : TelroRiaBehaviour {
             // for some reason it doesn't act to raycasts since moving it further away
             // so we're disabling the GraphicRaycaster and adding this one instead
             // TrackedDeviceGraphicRaycaster
-            var graphicRaycaster = manager.gameObject.GetComponent<GraphicRaycaster>();
+            var graphicRaycaster = manager.GetComponent<GraphicRaycaster>();
             graphicRaycaster.enabled = false;
-            manager.gameObject.AddComponent<TrackedDeviceGraphicRaycaster>();
+            manager.AddComponent<TrackedDeviceGraphicRaycaster>();
             
             tabletToggleAction.action.Enable();
             toggleTablet = obj => {
